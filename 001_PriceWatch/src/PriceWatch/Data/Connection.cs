@@ -1,0 +1,20 @@
+using System.Data.SQLite;
+using System.Windows.Forms;
+
+namespace PriceWatch.Data
+{
+    public static class Connection
+    {
+        public static string ConnectionString
+        {
+            get
+            {
+                // The SQLite provider expands |DataDirectory| from the AppDomain DataDirectory
+                // setting when the connection is opened.
+                string source = @"Data Source=" +  @"|DataDirectory|price.db";
+                return source;
+            }
+        }
+
+    }
+}
