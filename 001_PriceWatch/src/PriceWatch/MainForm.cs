@@ -212,7 +212,7 @@ namespace PriceWatch
             // connection and then is replaced.
             pipeStream = new NamedPipeServerStream("pricewatchpipe",
                                                  PipeDirection.InOut, 3,
-                                                 PipeTransmissionMode.Message,
+                                                 PipeTransmissionMode.Byte,
                                                  PipeOptions.Asynchronous);
             pipeStream.BeginWaitForConnection(new AsyncCallback(pipeCallback), null);
         }

@@ -1,4 +1,5 @@
 using System;
+using Unity;
 using System.Text;
 using System.Text.RegularExpressions;
 using PriceWatch.Data;

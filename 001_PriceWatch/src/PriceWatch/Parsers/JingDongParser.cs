@@ -1,4 +1,5 @@
 using System;
+using Unity;
 using System.Data;
 using System.Drawing;
 using System.Linq;

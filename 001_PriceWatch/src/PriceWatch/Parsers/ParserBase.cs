@@ -1,4 +1,5 @@
 using System;
+using Unity;
 using PriceWatch.Infrastructure;
 using HtmlAgilityPack;
 using PriceWatch.Infrastructure;
