@@ -91,7 +91,7 @@ namespace PriceWatch.Data.Repositories
                                ([ID],[Name])
                             values (@ID,@Name)";
 
-            var paramID = new SQLiteParameter("@id");
+            var paramID = new SQLiteParameter("@ID");
             paramID.Value = compareGroup.ID;
             var paramName = new SQLiteParameter("@Name");
             paramName.Value = compareGroup.Name;
@@ -124,7 +124,7 @@ namespace PriceWatch.Data.Repositories
                                ([ID],[CompareGroupID],[ProductID])
                             values (@ID,@CompareGroupID,@productID)";
 
-            var paramID = new SQLiteParameter("@id");
+            var paramID = new SQLiteParameter("@ID");
             paramID.Value = Guid.NewGuid();
             var paramGroupId = new SQLiteParameter("@CompareGroupID");
             paramGroupId.Value = compareGroupId;

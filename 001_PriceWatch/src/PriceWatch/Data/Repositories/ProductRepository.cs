@@ -213,7 +213,7 @@ namespace PriceWatch.Data.Repositories
                                ([ID],[Title],[Source],[OriginalPrice],[Price],[CreatedTime],[UpdatedTime],[WebsiteID],[RawId],[IsDeleted])
                             values (@ID,@Title,@Source,@OriginalPrice,@Price,@CreatedTime,@UpdatedTime,@WebsiteID,@RawId,0)";
 
-            var paramProductID = new SQLiteParameter("@id");
+            var paramProductID = new SQLiteParameter("@ID");
             paramProductID.Value = product.ID;
             var paramTitle = new SQLiteParameter("@Title");
             paramTitle.Value = product.Title;
@@ -221,7 +221,7 @@ namespace PriceWatch.Data.Repositories
             paramSource.Value = product.Source;
             var paramOriginalPrice = new SQLiteParameter("@OriginalPrice");
             paramOriginalPrice.Value = product.OriginalPrice;
-            var paramPrice = new SQLiteParameter("@price");
+            var paramPrice = new SQLiteParameter("@Price");
             paramPrice.Value = product.Price;
             var paramCreatedTime = new SQLiteParameter("@CreatedTime");
             paramCreatedTime.Value = product.CreatedTime;
@@ -243,12 +243,12 @@ namespace PriceWatch.Data.Repositories
                                ([ID],[ProductID],[UpdatedDate],[Price])
                             values (@ID,@ProductID,@UpdatedDate,@Price)";
 
-            var paramID = new SQLiteParameter("@id");
+            var paramID = new SQLiteParameter("@ID");
             paramID.Value = productPrice.ID;
             var paramProductID = new SQLiteParameter("@ProductID");
             paramProductID.Value = productPrice.ProductID;
 
-            var paramPrice = new SQLiteParameter("@price");
+            var paramPrice = new SQLiteParameter("@Price");
             paramPrice.Value = productPrice.Price;
             var paramUpdatedDate = new SQLiteParameter("@UpdatedDate");
             paramUpdatedDate.Value = productPrice.UpdatedDate;

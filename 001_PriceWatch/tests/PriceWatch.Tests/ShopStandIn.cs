@@ -1,0 +1,40 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+
+namespace PriceWatch.Tests
+{
+    /// <summary>
+    /// Starts the shop stand-in on the page set once for the run and sends the program's web
+    /// requests through it, as the http_proxy setting does for the started program.
+    /// </summary>
+    public static class ShopStandIn
+    {
+        private static readonly Lazy<Process> Server = new Lazy<Process>(Start);
+
+        public static void Use()
+        {
+            var port = Server.Value.StartInfo.EnvironmentVariables["SHOP_PORT"];
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+        }
+
+        private static Process Start()
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            var startInfo = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "ShopServer.exe") + "\" \"" + Path.Combine(folder, "shops") + "\" 0")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            var process = Process.Start(startInfo);
+            process.ErrorDataReceived += (sender, e) => { };
+            process.BeginErrorReadLine();
+            string line = process.StandardOutput.ReadLine();
+            startInfo.EnvironmentVariables["SHOP_PORT"] = line.Substring(line.LastIndexOf(':') + 1);
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => process.Kill();
+            return process;
+        }
+    }
+}
