@@ -2,7 +2,7 @@
 # Installs the Debian packages that the build, the tests and the program need, when missing.
 set -eu
 missing=()
-for pkg in mono-complete xvfb tesseract-ocr xdotool imagemagick; do
+for pkg in mono-complete xvfb tesseract-ocr xdg-utils xdotool imagemagick; do
   dpkg -s "$pkg" >/dev/null 2>&1 || missing+=("$pkg")
 done
 if [ ${#missing[@]} -gt 0 ]; then

@@ -178,7 +178,9 @@ namespace PriceWatch
         /// </summary>
         void InitializeEnv()
         {
-            // Listens for URLs handed over by another launch of the program.
+            // Listens for URLs handed over by another launch of the program. The callback invokes
+            // on the form's handle, which a start in the tray would not create otherwise.
+            CreateHandle();
             RegisterPipeListener();
 
             // Must run before WatchPrices and AddProduct, because it sets _productService and the
@@ -291,7 +293,7 @@ namespace PriceWatch
 
         private void OpenProduct(Product product)
         {
-            Process.Start(new ProcessStartInfo { UseShellExecute = true, FileName = product.Source });
+            Utils.OpenAddress(product.Source);
         }
 
         /// <summary>
@@ -606,7 +608,7 @@ namespace PriceWatch
 
         private void iconbarStaticItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Process.Start("http://www.qinghe-studio.example/?ref=pw");
+            Utils.OpenAddress("http://www.qinghe-studio.example/?ref=pw");
         }
 
        

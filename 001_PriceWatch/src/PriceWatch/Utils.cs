@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 using System.Windows.Forms;
 
 namespace PriceWatch
@@ -17,6 +19,17 @@ namespace PriceWatch
         public static bool AskMessage(string text)
         {
             return MessageBox.Show(text, Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+
+        /// <summary>
+        /// Hands the address to the system's browser opener: xdg-open on Unix, where Mono's shell
+        /// execute does not reach it, the shell elsewhere.
+        /// </summary>
+        public static void OpenAddress(string address)
+        {
+            Process.Start(Environment.OSVersion.Platform == PlatformID.Unix
+                ? new ProcessStartInfo("xdg-open", "\"" + address + "\"") { UseShellExecute = false }
+                : new ProcessStartInfo { UseShellExecute = true, FileName = address });
         }
 
         /// <summary>
