@@ -4,6 +4,8 @@ set -eu
 cd "$(dirname "$0")/.."
 bash scripts/install.sh
 dotnet build PriceWatch.slnx -nologo -v q
+# The program shows its prices in yuan, as on a Chinese system.
+export LANG=zh_CN.UTF-8
 bin=001_PriceWatch/src/PriceWatch/bin/Debug/net48
 pages="${SHOP_PAGES:-$PWD/001_PriceWatch/tests/PriceWatch.Tests/shops}"
 exec 3< <(mono stubs/shops/bin/Debug/net48/ShopServer.exe "$pages" 0)
