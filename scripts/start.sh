@@ -4,7 +4,7 @@ set -eu
 cd "$(dirname "$0")/.."
 bash scripts/install.sh
 dotnet build PriceWatch.slnx -nologo -v q
-# The program shows its prices in yuan, as on a Chinese system.
+# The program shows its prices in yuan, as on a Chinese system (install.sh makes the locale).
 export LANG=zh_CN.UTF-8
 bin=001_PriceWatch/src/PriceWatch/bin/Debug/net48
 pages="${SHOP_PAGES:-$PWD/001_PriceWatch/tests/PriceWatch.Tests/shops}"
