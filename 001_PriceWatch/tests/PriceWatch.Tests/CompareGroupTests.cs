@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using PriceWatch.Data;
 using PriceWatch.Data.Repositories;
 using PriceWatch.Infrastructure;

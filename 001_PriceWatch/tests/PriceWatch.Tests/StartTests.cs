@@ -1,10 +1,8 @@
 using System.Linq;
 using System.Threading;
-using System.Windows.Forms;
 using Microsoft.Practices.Prism.Events;
 using PriceWatch.Data;
 using PriceWatch.Data.Repositories;
-using PriceWatch.Infrastructure.Interfaces;
 using PriceWatch.Infrastructure;
 using Xunit;
 
