@@ -3,7 +3,7 @@
 set -eu
 sudo=""; [ "$(id -u)" = 0 ] || sudo=sudo
 missing=()
-for pkg in mono-complete xvfb tesseract-ocr xdg-utils xdotool imagemagick locales; do
+for pkg in mono-complete xvfb tesseract-ocr xdg-utils locales; do
   dpkg -s "$pkg" >/dev/null 2>&1 || missing+=("$pkg")
 done
 if [ ${#missing[@]} -gt 0 ]; then
