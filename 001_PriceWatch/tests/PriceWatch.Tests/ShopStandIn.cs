@@ -11,15 +11,17 @@ namespace PriceWatch.Tests
     /// </summary>
     public static class ShopStandIn
     {
-        private static readonly Lazy<Process> Server = new Lazy<Process>(Start);
+        private static readonly Lazy<string> Port = new Lazy<string>(Start);
 
         public static void Use()
         {
-            var port = Server.Value.StartInfo.EnvironmentVariables["SHOP_PORT"];
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port.Value);
         }
 
-        private static Process Start()
+        /// <summary>
+        /// Starts the stand-in on a free port and returns the port it prints.
+        /// </summary>
+        private static string Start()
         {
             string folder = AppDomain.CurrentDomain.BaseDirectory;
             var startInfo = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "ShopServer.exe") + "\" \"" + Path.Combine(folder, "shops") + "\" 0")
@@ -32,9 +34,8 @@ namespace PriceWatch.Tests
             process.ErrorDataReceived += (sender, e) => { };
             process.BeginErrorReadLine();
             string line = process.StandardOutput.ReadLine();
-            startInfo.EnvironmentVariables["SHOP_PORT"] = line.Substring(line.LastIndexOf(':') + 1);
             AppDomain.CurrentDomain.ProcessExit += (sender, e) => process.Kill();
-            return process;
+            return line.Substring(line.LastIndexOf(':') + 1);
         }
     }
 }
