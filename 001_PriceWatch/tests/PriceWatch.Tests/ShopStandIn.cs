@@ -34,7 +34,10 @@ namespace PriceWatch.Tests
             process.ErrorDataReceived += (sender, e) => { };
             process.BeginErrorReadLine();
             string line = process.StandardOutput.ReadLine();
-            AppDomain.CurrentDomain.ProcessExit += (sender, e) => process.Kill();
+            // The runner unloads the test's domain before the process ends, and raises ProcessExit only in the default one.
+            EventHandler stop = (sender, e) => process.Kill();
+            AppDomain.CurrentDomain.ProcessExit += stop;
+            AppDomain.CurrentDomain.DomainUnload += stop;
             return line.Substring(line.LastIndexOf(':') + 1);
         }
     }
