@@ -170,7 +170,7 @@ namespace PriceWatch
 
             // The requested value is ignored while IsBackgroud is true, so a background launch
             // stays in the tray even when the form is shown.
-            base.SetVisibleCore(!IsBackgroud);
+            base.SetVisibleCore(value && !IsBackgroud);
         }
 
         /// <summary>
@@ -194,9 +194,11 @@ namespace PriceWatch
             _productService.WatchPrices();
 
             //如果有链接传入，则增加商品
+            // Posted like the pipe's addresses, so an exception from adding the product does not
+            // leave Application.Run and end the start.
             if (!string.IsNullOrEmpty(AddUrl))
             {
-                AddProduct(AddUrl, true);
+                BeginInvoke(new System.Action<string, bool>(AddProduct), AddUrl, true);
             }
 
         }
@@ -241,7 +243,9 @@ namespace PriceWatch
             }
 
             //在UI线程中显示消息
-            this.Invoke(new System.Action<string>(OnCallbackPipe), message);
+            // Posted, not sent, so an exception from adding the product is not rethrown on this
+            // thread, where nothing would catch it and the process would end.
+            this.BeginInvoke(new System.Action<string>(OnCallbackPipe), message);
         }
 
         
@@ -598,11 +602,13 @@ namespace PriceWatch
 
         private void addbarLargeButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            AddProductForm f = new AddProductForm();
-            // On OK, f.Product is appended to the grid list and announced.
-            if(f.ShowDialog() == DialogResult.OK)
+            using (AddProductForm f = new AddProductForm())
             {
-                OnAddedProduct(f.Product);
+                // On OK, f.Product is appended to the grid list and announced.
+                if(f.ShowDialog() == DialogResult.OK)
+                {
+                    OnAddedProduct(f.Product);
+                }
             }
         }
 

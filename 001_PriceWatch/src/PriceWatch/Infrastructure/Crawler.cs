@@ -28,13 +28,21 @@ namespace PriceWatch.Infrastructure
         public string DownloadFile(Uri url)
         {
             // GetTempFileName creates an empty file. The returned path belongs to the caller, who
-            // must read and delete it.
+            // must read and delete it; a failed download deletes it here.
             var tempFile = Path.GetTempFileName();
             using (var webClient = new WebClient())
             {
                 webClient.Headers.Add("User-Agent", 
                     "Mozilla/5.0 (Windows NT 6.1; WOW64; rv:2.0) Gecko/20100101 Firefox/4.0");
-                webClient.DownloadFile(url, tempFile);
+                try
+                {
+                    webClient.DownloadFile(url, tempFile);
+                }
+                catch
+                {
+                    File.Delete(tempFile);
+                    throw;
+                }
             }
             return tempFile;
         }

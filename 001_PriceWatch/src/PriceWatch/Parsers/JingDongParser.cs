@@ -95,8 +95,8 @@ namespace PriceWatch.Parsers
             string text = document.DocumentNode.InnerText;
             int start = text.IndexOf("京东价：￥");
             // The end marker is searched from start onward, so it only matches text after the
-            // price label.
-            int end = text.IndexOf("。感觉不错", start);
+            // price label; without the label there is no end either.
+            int end = start > 0 ? text.IndexOf("。感觉不错", start) : -1;
             if (start > 0 && end > 0) {
                 // The price is the text between the label and the end marker, e.g.
                 // "京东价：￥99.00。感觉不错" gives "99.00".

@@ -56,8 +56,9 @@ namespace PriceWatch.Parsers
         private string GetName(HtmlNode node)
         {
             var node2 = node.SelectSingleNode("//span[@class='product_title_name']");
-            // The title is the text of the first child of the title span only.
-            return node2.FirstChild.InnerText;
+            // The title is the text of the first child of the title span only; a page without the
+            // span gives no title.
+            return node2 == null ? null : node2.FirstChild.InnerText;
         }
 
         private decimal GetPrice(HtmlDocument document)
@@ -70,9 +71,9 @@ namespace PriceWatch.Parsers
             }
             else
             {
-                // Fallback: find the price image path in the page text and read the digits from
+                // Fallback: find the price image path in the page's HTML and read the digits from
                 // the downloaded image.
-                string html = document.DocumentNode.InnerText;
+                string html = document.DocumentNode.OuterHtml;
                 int start = html.IndexOf("/webapp/wcs/stores/prdprice/");
                 if (start > 0)
                 {

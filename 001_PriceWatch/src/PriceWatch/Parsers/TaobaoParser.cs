@@ -64,13 +64,13 @@ namespace PriceWatch.Parsers
         private string GetTitle(HtmlDocument document) {
             string result = GetText(document.DocumentNode, "//div[@id='detail']/div[@class='tb-detail-hd']/h3/a");
             // Removes every 【...】 bracketed tag, e.g. "【Hot】Shirt" becomes "Shirt". The loop stops
-            // once either bracket is missing.
+            // once a 【 or a 】 after it is missing.
             int i = result.IndexOf("【");
-            int j = result.IndexOf("】");
+            int j = result.IndexOf("】", i + 1);
             while (i >= 0 && j >= 0) {
                 result = result.Replace(result.Substring(i, j - i + 1), "");
                 i = result.IndexOf("【");
-                j = result.IndexOf("】");
+                j = result.IndexOf("】", i + 1);
             }
             return result;
         }
