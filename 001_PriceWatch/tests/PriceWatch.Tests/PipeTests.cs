@@ -40,8 +40,8 @@ namespace PriceWatch.Tests
             Assert.True(WaitFor(() => products.GetProducts().Count == 1));
             Assert.Equal("50001", products.GetProducts()[0].RawId);
 
-            // 打开程序 in the tray menu shows the window. Hidden as minimizing hides it (Xvfb has no
-            // window manager to minimize it), it stays hidden until opened again.
+            // 打开程序 in the tray menu shows the window. Hidden as minimizing hides it (under Mono,
+            // minimizing raises no SizeChanged), it stays hidden until opened again.
             var open = (ToolStripMenuItem)typeof(MainForm).GetField("openToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             form.Invoke(new Action(open.PerformClick));
             Assert.True(form.Visible);
