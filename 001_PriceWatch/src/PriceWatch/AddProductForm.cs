@@ -23,12 +23,12 @@ namespace PriceWatch
             // Clears the designer's placeholder text.
             websiteText.Text = string.Empty;
 
-            string successDialogText = Clipboard.GetText();
-            if (!string.IsNullOrEmpty(successDialogText))
+            string clipboardText = Clipboard.GetText();
+            if (!string.IsNullOrEmpty(clipboardText))
             {
                 // Setting EditValue raises EditValueChanged, so a copied address is detected and
                 // parsed as soon as the dialog loads.
-                urlTextEdit.EditValue = successDialogText;
+                urlTextEdit.EditValue = clipboardText;
             }
         }
 

@@ -33,11 +33,11 @@ namespace PriceWatch
            
             nameTextEdit.Text = _group.Name ;
             //初始化产品信息 显示所有产品和已加入比较组的产品
-            IProductService compareProductService = SafeServiceLocator<IProductService>.GetService();
+            IProductService productService = SafeServiceLocator<IProductService>.GetService();
             // The available list shows every product, including ones already in the group, and
             // adding never removes from it.
-            LoadProducts(todoListBox, compareProductService.GetProducts());
-            LoadProducts(alreadyListBox, compareProductService.GetProductsByGroup(groupID));
+            LoadProducts(todoListBox, productService.GetProducts());
+            LoadProducts(alreadyListBox, productService.GetProductsByGroup(groupID));
         }
 
    
@@ -74,9 +74,9 @@ namespace PriceWatch
             {
                 productID.Add(p.ID);
             }
-            var newQuery = _compareGroupService.UpdateCompareGroup(CompareGroup, productID);
+            var updated = _compareGroupService.UpdateCompareGroup(CompareGroup, productID);
             // On false the dialog stays open with no message.
-            if (newQuery)
+            if (updated)
             {
                 DialogResult = DialogResult.OK;
                 Close();

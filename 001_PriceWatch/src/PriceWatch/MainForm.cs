@@ -40,7 +40,7 @@ namespace PriceWatch
         #endregion
 
         #region 属性
-        public bool IsBackgroud { get; set; }
+        public bool IsBackground { get; set; }
 
         public string AddUrl { get; set; }
         #endregion
@@ -80,9 +80,9 @@ namespace PriceWatch
             productGridView.MouseDown += productGridView_MouseDown;
             productGridView.MouseMove += productGridView_MouseMove;
 
-            IEventAggregator _eventAggregator = SafeServiceLocator<IEventAggregator>.GetService();
-            _eventAggregator.GetEvent<ProductPriceChangedEvent>().Subscribe(OnProductPriceChanged, ThreadOption.UIThread);
-            _eventAggregator.GetEvent<ProductsChangedEvent>().Subscribe(OnProductsChanged, ThreadOption.UIThread);
+            IEventAggregator eventAggregator = SafeServiceLocator<IEventAggregator>.GetService();
+            eventAggregator.GetEvent<ProductPriceChangedEvent>().Subscribe(OnProductPriceChanged, ThreadOption.UIThread);
+            eventAggregator.GetEvent<ProductsChangedEvent>().Subscribe(OnProductsChanged, ThreadOption.UIThread);
         }
 
         void productGridView_MouseDown(object sender, MouseEventArgs e)
@@ -168,9 +168,9 @@ namespace PriceWatch
                 InitializeEnv();
             }
 
-            // The requested value is ignored while IsBackgroud is true, so a background launch
+            // The requested value is ignored while IsBackground is true, so a background launch
             // stays in the tray even when the form is shown.
-            base.SetVisibleCore(value && !IsBackgroud);
+            base.SetVisibleCore(value && !IsBackground);
         }
 
         /// <summary>
@@ -519,9 +519,9 @@ namespace PriceWatch
                 this.WindowState = FormWindowState.Normal;
                 // The flag must be cleared before showing, because the SetVisibleCore override
                 // would otherwise force the form hidden again.
-                if (IsBackgroud)
+                if (IsBackground)
                 {
-                    IsBackgroud = false;
+                    IsBackground = false;
                     base.SetVisibleCore(true);
                     this.Visible = true;
                 }

@@ -22,7 +22,7 @@ namespace PriceWatch
         /// apart by ImageKey alone.
         /// </summary>
         private const string allNodeKey = "all";
-        private const string groupfolderNodeKey = "groupFolder";
+        private const string groupFolderNodeKey = "groupFolder";
         private const string groupNodeKey = "group";
 
         public NavigationTree()
@@ -39,11 +39,11 @@ namespace PriceWatch
         {
             var assm = typeof(NavigationTree).Assembly;
             var res = "PriceWatch.Resources";
-            // The order of adding matters: AddGropuNode passes index 2 for the selected image,
+            // The order of adding matters: AddGroupNode passes index 2 for the selected image,
             // which must be the group icon added third.
             imageList.Images.Add(allNodeKey, Image.FromStream(assm.GetManifestResourceStream(
                 string.Format("{0}.{1}", res, "all24.ico"))));
-            imageList.Images.Add(groupfolderNodeKey, Image.FromStream(assm.GetManifestResourceStream(
+            imageList.Images.Add(groupFolderNodeKey, Image.FromStream(assm.GetManifestResourceStream(
                 string.Format("{0}.{1}", res, "CompareGroupFolder24.ico"))));
             imageList.Images.Add(groupNodeKey, Image.FromStream(assm.GetManifestResourceStream(
                 string.Format("{0}.{1}", res, "CompareGroup24.ico"))));
@@ -64,19 +64,19 @@ namespace PriceWatch
             TreeNode all = navTreeView.Nodes[allNodeKey];
             SetImageKey(all, allNodeKey);
 
-            TreeNode groupFolder = navTreeView.Nodes[groupfolderNodeKey];
-            SetImageKey(groupFolder, groupfolderNodeKey);
+            TreeNode groupFolder = navTreeView.Nodes[groupFolderNodeKey];
+            SetImageKey(groupFolder, groupFolderNodeKey);
 
             var groups = _groupService.GetCompareGroups();
             foreach (var group in groups)
             {
-                AddGropuNode(groupFolder, group);
+                AddGroupNode(groupFolder, group);
             }
 
             groupFolder.Expand();
         }
 
-        private void AddGropuNode(TreeNode compareGroupFolder, CompareGroup compareGroup)
+        private void AddGroupNode(TreeNode compareGroupFolder, CompareGroup compareGroup)
         {
             // Tag must hold the group Guid; the select, drop, edit and delete handlers cast it
             // back.
@@ -138,7 +138,7 @@ namespace PriceWatch
                 var node = GetTargetNode(e);
                 if (node != null
                     && (node.ImageKey == groupNodeKey
-                    || node.ImageKey == groupfolderNodeKey))
+                    || node.ImageKey == groupFolderNodeKey))
                 {
                     e.Effect = DragDropEffects.Link;
                     return;
@@ -166,7 +166,7 @@ namespace PriceWatch
                 {
                     // Dropping on the folder creates a new group named after the product; dropping
                     // on a group adds the product to it.
-                    if (node.ImageKey == groupfolderNodeKey)
+                    if (node.ImageKey == groupFolderNodeKey)
                     {
                         AddGroup(product);
                     }
@@ -196,8 +196,8 @@ namespace PriceWatch
             // group.
             if (_groupService.AddCompareGroup(compareGroup))
             {
-                TreeNode groupFolder = navTreeView.Nodes[groupfolderNodeKey];
-                AddGropuNode(groupFolder, compareGroup);
+                TreeNode groupFolder = navTreeView.Nodes[groupFolderNodeKey];
+                AddGroupNode(groupFolder, compareGroup);
                 _groupService.AddItem(compareGroup.ID, product.ID);
             }
         }

@@ -31,7 +31,7 @@ namespace PriceWatch
             if (args.Length > 0)
             {
                 mainForm.AddUrl = args[0];
-                mainForm.IsBackgroud = true;
+                mainForm.IsBackground = true;
             }
             Application.Run(mainForm);
         }

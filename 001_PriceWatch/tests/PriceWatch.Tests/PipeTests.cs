@@ -20,7 +20,7 @@ namespace PriceWatch.Tests
             var ui = new Thread(() =>
             {
                 // Started in the tray, as the add-in starts the program, with an address that cannot be read.
-                form = new MainForm { IsBackgroud = true, AddUrl = "http://item.taobao.com/item.htm?id=59998" };
+                form = new MainForm { IsBackground = true, AddUrl = "http://item.taobao.com/item.htm?id=59998" };
                 Application.Run(form);
             });
             ui.SetApartmentState(ApartmentState.STA);

@@ -55,10 +55,10 @@ namespace PriceWatch.Parsers
 
         private string GetName(HtmlNode node)
         {
-            var node2 = node.SelectSingleNode("//span[@class='product_title_name']");
+            var titleNode = node.SelectSingleNode("//span[@class='product_title_name']");
             // The title is the text of the first child of the title span only; a page without the
             // span gives no title.
-            return node2 == null ? null : node2.FirstChild.InnerText;
+            return titleNode == null ? null : titleNode.FirstChild.InnerText;
         }
 
         private decimal GetPrice(HtmlDocument document)
@@ -86,8 +86,8 @@ namespace PriceWatch.Parsers
                         // The path in the page is relative, so the host is prepended.
                         imgUrl = "http://www.suning.cn" + imgUrl;
                         var crawler = Global.Container.Resolve<ICrawler>();
-                        string filPath = crawler.DownloadFile(new Uri(imgUrl, UriKind.Absolute));
-                        string strPrice = OCR.GetString(filPath, new Point(0, 0), null);
+                        string filePath = crawler.DownloadFile(new Uri(imgUrl, UriKind.Absolute));
+                        string strPrice = OCR.GetString(filePath, new Point(0, 0), null);
                         return GetDecimalFromOCR(strPrice);
                     }
                 }

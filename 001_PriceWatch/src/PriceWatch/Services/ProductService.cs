@@ -68,7 +68,7 @@ namespace PriceWatch.Services
         {
             try
             {
-                _repository.DeletePriduct(productId);
+                _repository.DeleteProduct(productId);
                 return true;
             }
             catch (Exception ex)

@@ -17,7 +17,7 @@ namespace PriceWatch.Data.Repositories
 
         IList<Product> GetProductsByGroup(Guid groupId);
 
-        void DeletePriduct(Guid productId);
+        void DeleteProduct(Guid productId);
 
         void UpdatePrice(Product product);
 

@@ -176,7 +176,7 @@ namespace PriceWatch.Data.Repositories
             };
         }
 
-        public void DeletePriduct(Guid productId)
+        public void DeleteProduct(Guid productId)
         {
             // This is a soft delete. Price history rows and group memberships that reference the
             // product are kept.
