@@ -11,8 +11,7 @@ namespace PriceWatch.Data
             {
                 // The SQLite provider expands |DataDirectory| from the AppDomain DataDirectory
                 // setting when the connection is opened.
-                string source = @"Data Source=" +  @"|DataDirectory|price.db";
-                return source;
+                return @"Data Source=" +  @"|DataDirectory|price.db";
             }
         }
 

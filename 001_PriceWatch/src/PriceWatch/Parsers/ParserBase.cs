@@ -2,7 +2,6 @@ using System;
 using Unity;
 using PriceWatch.Infrastructure;
 using HtmlAgilityPack;
-using PriceWatch.Infrastructure;
 
 namespace PriceWatch.Parsers
 {
