@@ -69,12 +69,12 @@ namespace PriceWatch
                 return;
             }
 
-            var productID = new List<Guid>();
+            var productIDs = new List<Guid>();
             foreach (Product p in alreadyListBox.Items)
             {
-                productID.Add(p.ID);
+                productIDs.Add(p.ID);
             }
-            var updated = _compareGroupService.UpdateCompareGroup(CompareGroup, productID);
+            var updated = _compareGroupService.UpdateCompareGroup(CompareGroup, productIDs);
             // On false the dialog stays open with no message.
             if (updated)
             {
